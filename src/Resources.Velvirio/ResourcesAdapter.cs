@@ -290,9 +290,9 @@ namespace Torvano.Client.Resources.Velvirio
             return reader.ReadToEnd();
         }
 
-        public string GetTextField(string type, int langaugeCode)
+        public string GetTextField(string type, int languageCode)
         {
-            string diffTextFileName = langaugeCode == 1 ? "Texts.DiffText.txt" : "Texts.DiffText.ENG.txt";
+            string diffTextFileName = languageCode == 1 ? "Texts.DiffText.txt" : "Texts.DiffText.ENG.txt";
 
             Stream textStream = GetFile(diffTextFileName);
             StreamReader diffTextReader = new StreamReader(textStream);
@@ -301,10 +301,10 @@ namespace Torvano.Client.Resources.Velvirio
                 string type_text = diffTextReader.ReadLine();
                 if (string.IsNullOrEmpty(type_text)) continue;
                 if (type_text.Substring(0, 1).Equals("#")) continue;
-                string[] str = type_text.Split(new[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
-                if (str[0] == type)
+                string[] fields = type_text.Split(new[] { "|" }, StringSplitOptions.RemoveEmptyEntries);
+                if (fields[0] == type)
                 {
-                    return str[1];
+                    return fields[1];
                 }
             }
             return string.Empty;
@@ -326,8 +326,8 @@ namespace Torvano.Client.Resources.Velvirio
 
         public Stream GetFile(string FileName)
         {
-            string namespaceName = Assembly.GetExecutingAssembly().GetName().Name;
-            return Assembly.GetExecutingAssembly().GetManifestResourceStream(namespaceName + "." + FileName);
+            string assemblyName = Assembly.GetExecutingAssembly().GetName().Name;
+            return Assembly.GetExecutingAssembly().GetManifestResourceStream(assemblyName + "." + FileName);
         }
 
         public Dictionary<ButtonColorTypes, Color> GetButtonColors()
@@ -448,7 +448,7 @@ namespace Torvano.Client.Resources.Velvirio
             return true;
         }
 
-        public IAbount GetFormAbout(string userCode, Assembly mainAssembly, Func<char, char> equtiesStateHandler, Func<char, char> optionsStateHandler)
+        public IAbount GetFormAbout(string userCode, Assembly mainAssembly, Func<char, char> equitiesStateHandler, Func<char, char> optionsStateHandler)
         {
             return null;
         }

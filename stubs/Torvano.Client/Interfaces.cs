@@ -65,7 +65,7 @@ namespace Torvano.Client.Interfaces
         IShowFNTakeProfitStrategy GetShowFNTakeProfit();
         IEnumerable<MyAccountMainFormTabs> GetMyAccountTabs();
         string GetTextBlock(string type);
-        string GetTextField(string type, int langaugeCode);
+        string GetTextField(string type, int languageCode);
         Color[] GetTabButtonSelectedColors();
         Color[] GetTabBottomButtonSelectedColors();
         Stream GetFile(string FileName);
@@ -80,7 +80,7 @@ namespace Torvano.Client.Interfaces
         string GetForiegnCustomErrorCode(int errorCode);
         bool IsLanguageSupported(int langCode);
         bool IsDisplayBalance(string recordType, string groupType);
-        IAbount GetFormAbout(string userCode, Assembly mainAssembly, Func<char, char> equtiesStateHandler, Func<char, char> optionsStateHandler);
+        IAbount GetFormAbout(string userCode, Assembly mainAssembly, Func<char, char> equitiesStateHandler, Func<char, char> optionsStateHandler);
         bool IsDateForLmtSupported(string source);
         void OverrideForiegnCustomErrorCodes(string textBlock);
     }
