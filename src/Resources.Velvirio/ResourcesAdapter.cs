@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using Torvano.Client.Framework;
 using Torvano.Client.Interfaces;
-using FW = Torvano.Client.Framework;
 using Torvano.Client.Framework.Personalizition;
 using Torvano.Client.Framework.Utils;
 
