@@ -283,18 +283,14 @@ namespace Torvano.Client.Resources.Velvirio
             {
                 return m_TextBlocks[type];
             }
-            Stream textStream = GetFile("Texts." + type + ".txt");
-            StreamReader reader = new StreamReader(textStream);
-
-            return reader.ReadToEnd();
+            return new StreamReader(GetFile("Texts." + type + ".txt")).ReadToEnd();
         }
 
         public string GetTextField(string type, int languageCode)
         {
             string diffTextFileName = languageCode == 1 ? "Texts.DiffText.txt" : "Texts.DiffText.ENG.txt";
 
-            Stream textStream = GetFile(diffTextFileName);
-            StreamReader diffTextReader = new StreamReader(textStream);
+            StreamReader diffTextReader = new StreamReader(GetFile(diffTextFileName));
             while (!diffTextReader.EndOfStream)
             {
                 string type_text = diffTextReader.ReadLine();
@@ -311,16 +307,12 @@ namespace Torvano.Client.Resources.Velvirio
 
         public Color[] GetTabButtonSelectedColors()
         {
-            var color1 = Color.FromArgb(36, 171, 222);
-            var color2 = Color.FromArgb(7, 16, 57);
-            return new[] { color1, color2 };
+            return new[] { Color.FromArgb(36, 171, 222), Color.FromArgb(7, 16, 57) };
         }
 
         public Color[] GetTabBottomButtonSelectedColors()
         {
-            var color1 = Color.FromArgb(36, 171, 222);
-            var color2 = Color.FromArgb(7, 16, 57);
-            return new[] { color1, color2 };
+            return new[] { Color.FromArgb(36, 171, 222), Color.FromArgb(7, 16, 57) };
         }
 
         public Stream GetFile(string FileName)
@@ -367,16 +359,12 @@ namespace Torvano.Client.Resources.Velvirio
 
         public Color[] GetMainBackgroundGradientColors()
         {
-            var color1 = Color.FromArgb(7, 16, 57);
-            var color2 = Color.FromArgb(36, 171, 222);
-            return new[] { color1, color2 };
+            return new[] { Color.FromArgb(7, 16, 57), Color.FromArgb(36, 171, 222) };
         }
 
         public Color[] GetMainToolstripGradientColors()
         {
-            var color1 = Color.FromArgb(160, 160, 160);
-            var color2 = Color.FromArgb(60, 60, 60);
-            return new[] { color1, color2 };
+            return new[] { Color.FromArgb(160, 160, 160), Color.FromArgb(60, 60, 60) };
         }
 
         public Color getForeColorByControlType(Control control)
